@@ -260,7 +260,7 @@ public class GamePlay : MonoBehaviour {
 		Destroy (chainBug);
 		chainBug=null;
 
-		if (goal == 0 && isGamePlaying==true) {
+		if (Main.count == 0 && goal < target[curr_level1-1] && isGamePlaying==true) {
 			Main.count = 0;
 			Main.gameStack = 3;
 			isGamePlaying=false;
@@ -303,6 +303,7 @@ public class GamePlay : MonoBehaviour {
 
 		ishit = false;
 		goal = 0;
+		Main.count = 0;
 		goalComplete = 0;
 
 		curr_level1 = PlayerPrefs.GetInt ("current_level", 1);

@@ -51,8 +51,8 @@ public class MainMenu : MonoBehaviour
 
         SettingLayout();
 
-        // The launch counter is only read here. The ad runs when the stored count mod 3 is 2 (2,
-        // 5, 8 …). With the default of 0, it never runs on a first launch.
+        // Main counts the launch before this is read. The ad runs when the stored count mod 3 is 2
+        // (2, 5, 8 …), so it never runs on a first launch.
         if (PlayerPrefs.GetInt("GameLaunch", 0) % 3 == 2)
         {
             StartCoroutine("showInterstitial");
@@ -427,7 +427,7 @@ public class MainMenu : MonoBehaviour
             if (Main.instance.isTouchAvailable())
             {
                 Main.instance.DisableTouchForDelay(0.4f);
-                if (!GamePlay.isHelpDialog)
+                if (!SetHelpBoard.instance.isHelpDialog)
                 {
                     SetHelpBoard.instance.ClearBugs();
                     iTween.ScaleTo(transform.parent.FindChild("Help").gameObject, iTween.Hash("x", 0f, "y", 0f, "easeType",
