@@ -131,7 +131,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles;
 
 		public Transform parent => parentTransform;
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
 		public Vector3 position
