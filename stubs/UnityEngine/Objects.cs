@@ -141,10 +141,7 @@ namespace UnityEngine
 
 		public void SetParent(Transform newParent)
 		{
-			if (parent != null)
-				parent.children.Remove(this);
-			else
-				Engine.roots.Remove(gameObject);
+			Detach();
 			parentTransform = newParent;
 			newParent.children.Add(this);
 			gameObject.Refresh();
