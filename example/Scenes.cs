@@ -233,6 +233,12 @@ public static class Scenes
 		string line = string.Format(CultureInfo.InvariantCulture, "{0}{1} at {2} size {3:0.#}x{4:0.#}", indent, g.name, t.anchoredPosition3D, t.sizeDelta.x, t.sizeDelta.y);
 		if (t.localScale.x != 1 || t.localScale.y != 1)
 			line += " scale " + t.localScale;
+		float turn = (t.eulerAngles.z % 360 + 360) % 360;
+		if (turn != 0)
+			line += string.Format(CultureInfo.InvariantCulture, " turned {0:0.#}", turn);
+		Renderer renderer = g.GetComponent<Renderer>();
+		if (renderer != null && (renderer.material.mainTextureOffset.x != 0 || renderer.material.mainTextureOffset.y != 0))
+			line += string.Format(CultureInfo.InvariantCulture, " texture offset ({0:0.##}, {1:0.##})", renderer.material.mainTextureOffset.x, renderer.material.mainTextureOffset.y);
 		if (g.GetComponent<Text>() != null)
 			line += " text \"" + g.GetComponent<Text>().text + "\"";
 		if (g.GetComponent<Image>()?.sprite != null)

@@ -12,7 +12,7 @@ namespace UnityEngine
 	/// <summary>Kept in a file, one "key, tab, value" a line, so that they last between runs.</summary>
 	public static class PlayerPrefs
 	{
-		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-stand-in", "playerprefs.txt");
+		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-stand-in", "playerprefs.txt");
 
 		static Dictionary<string, string> Read() => File.Exists(path)
 			? File.ReadAllLines(path).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => p[1])
