@@ -236,9 +236,9 @@ public static class Scenes
 		float turn = (t.eulerAngles.z % 360 + 360) % 360;
 		if (turn != 0)
 			line += string.Format(CultureInfo.InvariantCulture, " turned {0:0.#}", turn);
-		Renderer renderer = g.GetComponent<Renderer>();
-		if (renderer != null && (renderer.material.mainTextureOffset.x != 0 || renderer.material.mainTextureOffset.y != 0))
-			line += string.Format(CultureInfo.InvariantCulture, " texture offset ({0:0.##}, {1:0.##})", renderer.material.mainTextureOffset.x, renderer.material.mainTextureOffset.y);
+		Vector2 offset = g.GetComponent<Renderer>()?.material.mainTextureOffset ?? new Vector2();
+		if (offset.x != 0 || offset.y != 0)
+			line += string.Format(CultureInfo.InvariantCulture, " texture offset ({0:0.##}, {1:0.##})", offset.x, offset.y);
 		if (g.GetComponent<Text>() != null)
 			line += " text \"" + g.GetComponent<Text>().text + "\"";
 		if (g.GetComponent<Image>()?.sprite != null)
