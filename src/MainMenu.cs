@@ -121,7 +121,7 @@ public class MainMenu : MonoBehaviour
 
         //MAIL
         transform.FindChild("Btn-Mail").gameObject.GetComponent<RectTransform>().anchoredPosition3D =
-            new Vector3(screen_width * -70 / 960, screen_height * 60 / 640, 0);
+            new Vector3(screen_width * 30 / 960, screen_height * 60 / 640, 0);
         transform.FindChild("Btn-Mail").gameObject.GetComponent<RectTransform>().sizeDelta =
          new Vector2(screen_width * 92 / 960, screen_height * 76 / 640);
     }

@@ -80,8 +80,10 @@ public class SetHelpBoard : MonoBehaviour {
 	{
 		// Cleared before the arrays are nulled so Update stops reading bugs.
 		HelpPlaying = false;
-		// Stops the hand tweens on this object so OnCompleteHand cannot fire after the clear.
+		// Stops the hand tweens on this object and a pending demo load so OnCompleteHand and
+		// LoadHelpBugsDelay cannot fire after the clear.
 		iTween.Stop(this.gameObject);
+		CancelInvoke("LoadHelpBugsDelay");
 		foreach (Transform child in transform) {
 			// Every child but the hand is destroyed; the hand returns to (-39,-413), the start
 			// point of its tween.

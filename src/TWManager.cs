@@ -61,6 +61,7 @@ public class TWManager
 		{
 			TWUserName = TwitterCombo.loggedInUsername();
 			LogMsg ("Successfully logged in to Twitter: " + TWUserName );
+			if(loginCallbackInstance!=null)
 				loginCallbackInstance(true);
 		}
 		else{

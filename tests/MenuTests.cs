@@ -13,6 +13,8 @@ public class MenuTests : Play
 		Scenes.Game(1920, 1280);
 		Assert.Equal(new Vector3(164, -88, 0).ToString(), Rect("Btn-More").anchoredPosition3D.ToString());
 		Assert.Equal(new Vector2(280, 152).ToString(), Rect("Btn-More").sizeDelta.ToString());
+		Assert.Equal(new Vector3(-140, 120, 0).ToString(), Rect("Btn-Tw").anchoredPosition3D.ToString());
+		Assert.Equal(new Vector3(60, 120, 0).ToString(), Rect("Btn-Mail").anchoredPosition3D.ToString());
 		Assert.Contains("320x50 banner shown at BottomLeft", output.ToString());
 		Assert.True(Get<AudioSource>("Canvas").mute);
 		Assert.False(Shown("Audio Button"));

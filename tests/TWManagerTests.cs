@@ -31,6 +31,14 @@ public class TWManagerTests : IDisposable
 	}
 
 	[Fact]
+	public void LoginWithNoCallbackWhenSignedInAnswersNoOne()
+	{
+		TwitterManager.loginSucceeded("someone");
+		manager.Login(null);
+		Assert.Equal("someone", manager.TWUserName);
+	}
+
+	[Fact]
 	public void RequestAnswersGoToTheFirstWaitingCallbackInOrder()
 	{
 		manager.MakeFollowUs(Answer("follow"));

@@ -213,6 +213,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => invokes.Add((Time.now + time, methodName));
 
+		public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
+
 		public Coroutine StartCoroutine(string methodName)
 		{
 			Step((IEnumerator)Call(methodName));
