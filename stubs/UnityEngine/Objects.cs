@@ -231,10 +231,8 @@ namespace UnityEngine
 		internal void Tick()
 		{
 			foreach (var i in invokes.Where(i => i.at <= Time.now).ToList())
-			{
-				invokes.Remove(i);
-				Call(i.method);
-			}
+				if (invokes.Remove(i))
+					Call(i.method);
 			foreach (var r in routines.Where(r => r.at <= Time.now && r.frame < Engine.frameCount).ToList())
 			{
 				routines.Remove(r);
