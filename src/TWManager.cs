@@ -15,7 +15,7 @@ public class TWManager
 	#region Login Stuff
 
 	private Action<bool> loginCallbackInstance;
-	private Action<bool> postDialogHandlerInstance, postRequestHandlerInstance, followeUsStatusCallback,makeFollowUsCallback;
+	private Action<bool> postDialogHandlerInstance, postRequestHandlerInstance, followUsStatusCallback,makeFollowUsCallback;
 	public string TWUserName = string.Empty;
 
 	public TWManager()
@@ -113,7 +113,7 @@ public class TWManager
 		// The lookup returns the signed-in user's relationship to this account.
 		param.Add("screen_name", "LannoLin");
 
-		followeUsStatusCallback = completionHandler;
+		followUsStatusCallback = completionHandler;
 		
 		TwitterCombo.performRequest ("GET", "1.1/friendships/lookup.json", param);        
 	}
@@ -137,7 +137,7 @@ public class TWManager
 		if(loginCallbackInstance!=null)
 		{
 			LogMsg ( "Successfully logged in to Twitter: " + username );
-			TWUserName = username.ToString();
+			TWUserName = username;
 			loginCallbackInstance(true);
 		}
 		
@@ -172,10 +172,10 @@ public class TWManager
 			postRequestHandlerInstance(false);
 			postRequestHandlerInstance = null;
 		}
-		else if (followeUsStatusCallback != null)
+		else if (followUsStatusCallback != null)
 		{
-			followeUsStatusCallback(false);
-			followeUsStatusCallback = null;
+			followUsStatusCallback(false);
+			followUsStatusCallback = null;
 		}	
             else if (makeFollowUsCallback != null)
             {
@@ -203,7 +203,7 @@ public class TWManager
 				postRequestHandlerInstance(true);
 				postRequestHandlerInstance = null;
 			}
-			else if (followeUsStatusCallback != null)
+			else if (followUsStatusCallback != null)
 			{
 				LogMsg (result.ToString ());
 				// JsonResult answers and clears the follow-status callback.
@@ -223,9 +223,9 @@ public class TWManager
 			} else if (postRequestHandlerInstance != null) {
 				postRequestHandlerInstance (false);
 				postRequestHandlerInstance = null;
-			} else if (followeUsStatusCallback != null) {
-				followeUsStatusCallback(false);
-				followeUsStatusCallback = null;
+			} else if (followUsStatusCallback != null) {
+				followUsStatusCallback(false);
+				followUsStatusCallback = null;
 			}
 			else if (makeFollowUsCallback != null)
 				{
@@ -247,22 +247,21 @@ public class TWManager
     /// </summary>
     private void JsonResult(object result)
 	{
-		string strJSON= Prime31.Json.jsonEncode (result);
-		JSONArray arr = JSONArray.Parse (strJSON);
-		JSONObject result1 = JSONObject.Parse(arr[0].ToString());
+		JSONArray arr = JSONArray.Parse (Prime31.Json.jsonEncode (result));
+		JSONObject friendship = JSONObject.Parse(arr[0].ToString());
 
-		string statues = result1.GetValue("connections").ToString();
+		string status = friendship.GetValue("connections").ToString();
 		
-		LogMsg (statues.ToString());
+		LogMsg (status);
 
-		if(statues.Split('"')[1] == "following")
+		if(status.Split('"')[1] == "following")
 		{
-				followeUsStatusCallback(true);
+				followUsStatusCallback(true);
 		}
 		else{
-			followeUsStatusCallback(false);
+			followUsStatusCallback(false);
 		}
-		followeUsStatusCallback = null;
+		followUsStatusCallback = null;
 	}
 	
 	
