@@ -485,8 +485,7 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        AdSize adSixe = new AdSize(320, 50);
-        banner = AdMobController.instance.RequestBanner(adSixe, AdPosition.BottomLeft);       
+        banner = AdMobController.instance.RequestBanner(new AdSize(320, 50), AdPosition.BottomLeft);
 
         banner.Show();
     }
