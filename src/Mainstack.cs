@@ -15,10 +15,7 @@ public class Mainstack : MonoBehaviour {
         screen_width = transform.FindChild("main_menu").GetComponent<RectTransform>().rect.width;
         screen_height = transform.FindChild("main_menu").GetComponent<RectTransform>().rect.height;
         // main_menu is the bottom entry. Escape never pops it.
-        stack.Push((transform.FindChild("main_menu").gameObject));
-        foreach (GameObject g in stack)
-        {
-        }
+        stack.Push(transform.FindChild("main_menu").gameObject);
 	}
 	
 	// Update is called once per frame
@@ -33,9 +30,6 @@ public class Mainstack : MonoBehaviour {
             {
                 stack.Push(transform.FindChild("pause").gameObject);
                 stack.Peek().SetActive(true);
-                foreach (GameObject g in stack)
-                {
-                }
             }
             else
             {
@@ -43,9 +37,6 @@ public class Mainstack : MonoBehaviour {
                 stack.Peek().SetActive(false);
                 stack.Pop();
                 stack.Peek().SetActive(true);
-            }
-            foreach (GameObject g in stack)
-            {
             }
         }
 	}
@@ -57,9 +48,6 @@ public class Mainstack : MonoBehaviour {
         // whatever is underneath.
         stack.Peek().SetActive(false);
         stack.Push(transform.FindChild("game_play").gameObject);
-        foreach (GameObject g in stack)
-        {
-        }
         stack.Peek().SetActive(true);
     }
     public void clickPause()
@@ -67,17 +55,11 @@ public class Mainstack : MonoBehaviour {
         // Pause is pushed without hiding gameplay, so it overlays the game.
         stack.Push(transform.FindChild("pause").gameObject);
         stack.Peek().SetActive(true);
-        foreach (GameObject g in stack)
-        {
-        }
     }
     public void clickLevelCompleted()
     {
         stack.Push(transform.FindChild("level_complete").gameObject);
         stack.Peek().SetActive(true);
-        foreach (GameObject g in stack)
-        {
-        }
     }
 
     public static bool isInternetAvailable()
