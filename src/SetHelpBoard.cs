@@ -252,10 +252,10 @@ public class SetHelpBoard : MonoBehaviour {
 		// window are ignored.
 		if(Main.instance.isTouchAvailable()){			
 			Main.instance.DisableTouchForDelay(.4f);
-			Invoke("Nextclick",.3f);
+			Invoke("NextClick",.3f);
 		}
 	}
-	void Nextclick()
+	void NextClick()
 	{
 		// The index stays at 3 on the last page.
 		if(text_btnClick ==1){
