@@ -45,11 +45,11 @@ public class BugExplosion : MonoBehaviour {
 
 		if (tag.Equals ("HelpBug-Big")) {
 			SetHelpBoard.instance.gameObject.SendMessage ("DestroyBugsHelp");
-		} else if (GamePlay.goal >= GamePlay.target [GamePlay.curr_level1 - 1]) {
+		} else if (GamePlay.goal >= GamePlay.target [GamePlay.curr_level - 1]) {
 			GamePlay.isGamePlaying = false;
 			GamePlay.isLevelComplete = true;
 			Main.gameStack = 3;
-			PlayerPrefs.SetInt ("current_level", GamePlay.curr_level1 < 75 ? GamePlay.curr_level1 + 1 : 75);
+			PlayerPrefs.SetInt ("current_level", GamePlay.curr_level < 75 ? GamePlay.curr_level + 1 : 75);
 			GamePlay.levelCompleted.SetActive (true);
 			iTween.ScaleFrom (GamePlay.levelCompleted, iTween.Hash ("x", 0f, "y", 0f, "easeType", iTween.EaseType.easeOutBack, "delay", 0.6f, "time", .4f));
 		} else {

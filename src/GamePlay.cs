@@ -13,7 +13,7 @@ public class GamePlay : MonoBehaviour {
 	public static GameObject pause_btn;
 	public static int rad;
 	private int rad_small;
-	public static int curr_level1=1;
+	public static int curr_level=1;
 	private int[] total = {12,16,18,20,24,31,32,29,25,38,28,30,34,31,28,25,29,34,32,42,31,28,31,27,30,25,29,30,28,45,30,23,28,24,27,30,32,27,40,44,31,24,27,32,37,25,55,32,30,31,24,24,33,22,28,29,44,24,28,43,27,30,28,31,40,32,31,50,31,32,35,30,27,30,21};
 	public static int[] target = {3,5,6,8,10,17,20,16,13,25,20,20,23,18,16,12,18,24,20,32,21,16,21,18,17,13,19,18,15,35,20,14,17,12,18,18,19,18,25,32,22,14,15,21,25,20,45,24,22,23,13,12,22,12,18,20,36,15,18,35,16,22,18,22,32,23,25,41,23,21,26,19,18,23,15};
 	public static bool isGamePlaying=false,isLevelFailed=false,isLevelComplete=false,isGamePause=false,isRateUSDialog=false,isHelpDialog=false;
@@ -131,7 +131,7 @@ public class GamePlay : MonoBehaviour {
 				}
 			}
 
-			objGoal.transform.FindChild("Goal-Text").GetComponent<Text> ().text=string.Empty+goal+"/"+target[curr_level1-1];
+			objGoal.transform.FindChild("Goal-Text").GetComponent<Text> ().text=string.Empty+goal+"/"+target[curr_level-1];
 			for (int i = 0; i < bugs.Length; i++) {
 				if (bugs [i].tag.Equals ("Bug")) {
 					if (i % 2 == 0) {
@@ -260,7 +260,7 @@ public class GamePlay : MonoBehaviour {
 		Destroy (chainBug);
 		chainBug=null;
 
-		if (Main.count == 0 && goal < target[curr_level1-1] && isGamePlaying==true) {
+		if (Main.count == 0 && goal < target[curr_level-1] && isGamePlaying==true) {
 			Main.count = 0;
 			Main.gameStack = 3;
 			isGamePlaying=false;
@@ -306,32 +306,32 @@ public class GamePlay : MonoBehaviour {
 		Main.count = 0;
 		goalComplete = 0;
 
-		curr_level1 = PlayerPrefs.GetInt ("current_level", 1);
+		curr_level = PlayerPrefs.GetInt ("current_level", 1);
 		level = transform.FindChild("Level").gameObject;
 		level.SetActive (true);
 		level.transform.FindChild ("Text_Objective").gameObject.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 ((MainMenu.screen_width / 2) * (-48f) / 480, (MainMenu.screen_height / 2) * 0 / 320, 0);
 		level.transform.FindChild ("Text_Objective").gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (MainMenu.screen_width * 160f / 960f, MainMenu.screen_height * 100f / 640f);
-		level.transform.FindChild ("Text_Objective").GetComponent<Text> ().text = string.Empty +target[curr_level1-1];
+		level.transform.FindChild ("Text_Objective").GetComponent<Text> ().text = string.Empty +target[curr_level-1];
 
 		iTween.ScaleFrom(level,iTween.Hash("x",0f,"y",0f,"easeType",iTween.EaseType.easeOutBack,"delay",.1f,"time",.4f,"onComplete","EnableBackButton","onCompleteTarget",this.gameObject));
 
-		objGoal.transform.FindChild("Goal-Text").GetComponent<Text> ().text=string.Empty+goal+"/"+target[curr_level1-1];
-		if (curr_level1 < 10) {
-			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + curr_level1);
+		objGoal.transform.FindChild("Goal-Text").GetComponent<Text> ().text=string.Empty+goal+"/"+target[curr_level-1];
+		if (curr_level < 10) {
+			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + curr_level);
 			level.transform.FindChild ("Level_Num1").gameObject.SetActive (false);
 		}
-		else if (curr_level1 < 100) {
-			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level1 / 10));
+		else if (curr_level < 100) {
+			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level / 10));
 			level.transform.FindChild ("Level_Num1").gameObject.SetActive (true);
-			level.transform.FindChild ("Level_Num1").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level1 % 10));
+			level.transform.FindChild ("Level_Num1").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level % 10));
 			level.transform.FindChild ("Level_Num2").gameObject.SetActive (false);
 		}
-		else if (curr_level1 < 1000) {
-			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level1 / 100));
+		else if (curr_level < 1000) {
+			level.transform.FindChild ("Level_Num").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (curr_level / 100));
 			level.transform.FindChild ("Level_Num1").gameObject.SetActive (true);
-			level.transform.FindChild ("Level_Num1").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + ((curr_level1 % 100) / 10));
+			level.transform.FindChild ("Level_Num1").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + ((curr_level % 100) / 10));
 			level.transform.FindChild ("Level_Num2").gameObject.SetActive (true);
-			level.transform.FindChild ("Level_Num2").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (((curr_level1 % 100) % 10)));
+			level.transform.FindChild ("Level_Num2").gameObject.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Numbers/" + (((curr_level % 100) % 10)));
 		}
 		LoadingBugs();
 
@@ -341,7 +341,7 @@ public class GamePlay : MonoBehaviour {
 		level.transform.FindChild ("Btn-Back").gameObject.SetActive (true);
 	}
 	void LoadingBugs(){
-		bugs = new GameObject[total[curr_level1-1]];
+		bugs = new GameObject[total[curr_level-1]];
 		factorX = new float[bugs.Length];
 		factorY = new float[bugs.Length];
 
@@ -354,24 +354,24 @@ public class GamePlay : MonoBehaviour {
 			bugs [i].transform.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (x, y, 0);
 			bugs [i].transform.GetComponent<RectTransform> ().sizeDelta = new Vector2 ((MainMenu.screen_width * 36f) / 960f, (MainMenu.screen_width * 36f) / 960f);
 			bugs [i].transform.GetComponent<CircleCollider2D> ().radius = rad_small;
-			if (i < blue [curr_level1 - 1]) {
+			if (i < blue [curr_level - 1]) {
 				bugs [i].transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Bugs/1");
 				bugs [i].name = "Blue";
 				factorX[i]=1;
 				factorY[i]=1;
-			} else if (i < pink [curr_level1 - 1] + blue [curr_level1 - 1]) {
+			} else if (i < pink [curr_level - 1] + blue [curr_level - 1]) {
 				bugs [i].transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Bugs/2");
 				bugs [i].name = "Pink";
 				factorX[i]=1.4f;
 				factorY[i]=1.4f;
 
-			} else if (i < yellow [curr_level1 - 1] + pink [curr_level1 - 1] + blue [curr_level1 - 1]) {
+			} else if (i < yellow [curr_level - 1] + pink [curr_level - 1] + blue [curr_level - 1]) {
 				bugs [i].transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Bugs/3");
 				bugs [i].name = "Yellow";
 				factorX[i]=1.8f;
 				factorY[i]=1.8f;
 
-			} else if (i < red [curr_level1 - 1] + yellow [curr_level1 - 1] + pink [curr_level1 - 1] + blue [curr_level1 - 1]) {
+			} else if (i < red [curr_level - 1] + yellow [curr_level - 1] + pink [curr_level - 1] + blue [curr_level - 1]) {
 				bugs [i].transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Bugs/4");
 				bugs [i].name = "Red";
 				factorX[i]=2.2f;
@@ -567,13 +567,13 @@ public class GamePlay : MonoBehaviour {
 	}
 	void NextLevelCompleted() {
 
-		curr_level1++;
+		curr_level++;
 		levelCompleted.SetActive (false);
 		levelCompleted.transform.localScale=new Vector3 (1,1,1);
 		ClearBoard ();
 
 		// show dialog
-		if (curr_level1 == 3 || curr_level1 == 8 || ((curr_level1 > 9) && curr_level1%7==2)) {
+		if (curr_level == 3 || curr_level == 8 || ((curr_level > 9) && curr_level%7==2)) {
 			if(!PlayerPrefs.GetString("RateUs").Equals("given")){
 
 				if (Main.isInternetAvailable ()) {
@@ -581,7 +581,7 @@ public class GamePlay : MonoBehaviour {
 				} else {
 					LoadLevel ();
 					levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(true);
-					if(curr_level1==75){
+					if(curr_level==75){
 						levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(false);
 						levelCompleted.transform.FindChild ("Btn-Menu_Completed").GetComponent<RectTransform>().anchoredPosition=new Vector2(520f,265f);
 					}
@@ -593,7 +593,7 @@ public class GamePlay : MonoBehaviour {
 
 		LoadLevel ();
 		levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(true);
-		if(curr_level1==75){
+		if(curr_level==75){
 			levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(false);
 			levelCompleted.transform.FindChild ("Btn-Menu_Completed").GetComponent<RectTransform>().anchoredPosition=new Vector2(520f,265f);
 		}
@@ -635,7 +635,7 @@ public class GamePlay : MonoBehaviour {
 		rateUs.transform.localScale=new Vector3(1,1,1);	
 		LoadLevel ();
 		levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(true);
-		if(curr_level1==75){
+		if(curr_level==75){
 			levelCompleted.transform.FindChild ("Btn-NextLevel").gameObject.SetActive(false);
 			levelCompleted.transform.FindChild ("Btn-Menu_Completed").GetComponent<RectTransform>().anchoredPosition=new Vector2(520f,265f);
 		}
